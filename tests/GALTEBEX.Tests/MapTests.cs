@@ -94,4 +94,21 @@ public class MapTests
         Xunit.Assert.Equal(3, Count(output, @"^Trigger effect: Modify ProtoUnit\n  PlayerID=0\n  ProtoUnit=Nugget\n"));
         Xunit.Assert.Equal(new[] { hitPoints, melee, ranged }, System.Linq.Enumerable.Select(System.Text.RegularExpressions.Regex.Matches(output, @"Delta=(\S+)"), match => match.Groups[1].Value));
     }
+
+    [Xunit.Fact]
+    public void TriggerEffects_WriteTheEffectThenItsParametersInOrder()
+    {
+        RMScript map = new RMScript();
+
+        string output = Capture(() =>
+        {
+            map.TriggerEffect_PlayerDestroyAllUnits(2);
+            map.TriggerEffect_ArmyDeploy(1, 3, "Hoplite", "Quest_Area_A", 4, "true");
+        });
+
+        Xunit.Assert.Equal(
+            "Trigger effect: Player Destroy All Units\n  Player=2\n"
+            + "Trigger effect: Army Deploy\n  SrcArmy=1,3\n  ProtoName=Hoplite\n  Location=Quest_Area_A\n  Count=4\n  Heading=0\n  Clear=true\n",
+            output);
+    }
 }
