@@ -295,9 +295,9 @@ public partial class RMScript : RandomMap
             m_PlayerTiles = m_PlayerTilesL;
             m_MapSizeMultiplier = m_MapSizeMultiplierL;
         }
-        int tiles3 = (int)(2.0 * System.Math.Sqrt((double)m_PlayerTiles));
+        int tiles3 = (int)(2.0 * System.Math.Sqrt(m_PlayerTiles));
         RandomMap.Info($"Map size={tiles3}m x {tiles3}m");
-        RandomMap.SetMapSize((float)tiles3, (float)tiles3);
+        RandomMap.SetMapSize(tiles3, tiles3);
         GetTerrain(m_DefaultTerrain);
         RandomMap.SetMapElevationParameters(ElevationType.ELEVATION_HILL, 0.02f, 7, 0.5f, 8.0f);
         RandomMap.InitializeAsLandWithMix(baseMix, 5.0f, 0.0f);
@@ -478,7 +478,7 @@ public partial class RMScript : RandomMap
         stoneMines.PlaceAtLoc(0, 0.5f, 0.5f, numStoneMines);
         RandomMap.SetStatusText("", 0.8f);
         int hunting3Amount = RandomMap.RandInt(6, 8);
-        for (int i = 1; i < (4 * base.cNumberPlayers); i++)
+        for (int i = 1; i < (4 * cNumberPlayers); i++)
         {
             RMScript.GenericHuntingArea hunter3Area = new RMScript.GenericHuntingArea(region, huntableType, hunting3Amount);
             hunter3Area.MainArea.AddConstraint(avoidText);
@@ -490,9 +490,8 @@ public partial class RMScript : RandomMap
             hunter3Area.Place();
         }
         RandomMap.SetStatusText("", 0.83f);
-        int predatorAmount = -1;
         ObjectDef predators = new ObjectDef("predator");
-        predatorAmount = RandomMap.RandInt(1, suggestedPredatorNum);
+        int predatorAmount = RandomMap.RandInt(1, suggestedPredatorNum);
         predators.AddItem(predatorType, predatorAmount, 4.0f);
         predators.SetMinDistance(0.0f);
         predators.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
@@ -546,9 +545,8 @@ public partial class RMScript : RandomMap
             fish.PlaceAtLoc(0, 0.25f, 0.75f, 2);
         }
         RandomMap.SetStatusText("", 0.92f);
-        int bushes = -1;
         ObjectDef berryBush = new ObjectDef("BerryBush");
-        bushes = 3 * m_MapSizeMultiplier;
+        int bushes = 3 * m_MapSizeMultiplier;
         berryBush.AddItem("BerryBush", 4, 3.0f);
         berryBush.SetMinDistance(0.0f);
         berryBush.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
