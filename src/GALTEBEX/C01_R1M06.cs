@@ -295,9 +295,9 @@ public partial class RMScript : RandomMap
             m_PlayerTiles = m_PlayerTilesL;
             m_MapSizeMultiplier = m_MapSizeMultiplierL;
         }
-        int tiles3 = (int)(2.0 * System.Math.Sqrt(m_PlayerTiles));
-        RandomMap.Info($"Map size={tiles3}m x {tiles3}m");
-        RandomMap.SetMapSize(tiles3, tiles3);
+        int mapSizeMeters = (int)(2.0 * System.Math.Sqrt(m_PlayerTiles));
+        RandomMap.Info($"Map size={mapSizeMeters}m x {mapSizeMeters}m");
+        RandomMap.SetMapSize(mapSizeMeters, mapSizeMeters);
         GetTerrain(m_DefaultTerrain);
         RandomMap.SetMapElevationParameters(ElevationType.ELEVATION_HILL, 0.02f, 7, 0.5f, 8.0f);
         RandomMap.InitializeAsLandWithMix(baseMix, 5.0f, 0.0f);
@@ -362,8 +362,8 @@ public partial class RMScript : RandomMap
         areaLakes.SetMaxBlobs(5);
         areaLakes.SetMinBlobDistance(20.0f);
         areaLakes.SetMaxBlobDistance(30.0f);
-        int rand5 = RandomMap.RandInt(1, 2);
-        if (rand5 == 1)
+        int lakeCorner = RandomMap.RandInt(1, 2);
+        if (lakeCorner == 1)
         {
             areaLakes.SetLocation(0.75f, 0.25f);
         }
@@ -409,8 +409,8 @@ public partial class RMScript : RandomMap
             hills.SetMaxBlobs(4);
             hills.SetMinBlobDistance(5.0f);
             hills.SetMaxBlobDistance(20.0f);
-            float fbm = 2.0f + 2.0f * (size - 200) / 300.0f;
-            float randHeight = RandomMap.RandFloat(2.0f, fbm);
+            float maxHeight = 2.0f + 2.0f * (size - 200) / 300.0f;
+            float randHeight = RandomMap.RandFloat(2.0f, maxHeight);
             hills.SetBaseHeight(randHeight);
             hills.SetElevationType(ElevationType.ELEVATION_NONE);
             hills.SetElevationEdgeFalloffDist(6.0f);
@@ -424,8 +424,8 @@ public partial class RMScript : RandomMap
             hills.Build();
         }
         RandomMap.SetStatusText("", 0.6f);
-        int trees = 6 * m_MapSizeMultiplier;
-        for (int i = 0; i < trees; i++)
+        int numForests = 6 * m_MapSizeMultiplier;
+        for (int i = 0; i < numForests; i++)
         {
             Area nForest = new Area("forest" + i);
             nForest.SetWarnFailure(false);
@@ -477,17 +477,17 @@ public partial class RMScript : RandomMap
         stoneMines.AddConstraint(avoidText);
         stoneMines.PlaceAtLoc(0, 0.5f, 0.5f, numStoneMines);
         RandomMap.SetStatusText("", 0.8f);
-        int hunting3Amount = RandomMap.RandInt(6, 8);
+        int huntingAmount = RandomMap.RandInt(6, 8);
         for (int i = 1; i < (4 * cNumberPlayers); i++)
         {
-            RMScript.GenericHuntingArea hunter3Area = new RMScript.GenericHuntingArea(region, huntableType, hunting3Amount);
-            hunter3Area.MainArea.AddConstraint(avoidText);
-            hunter3Area.MainArea.AddConstraint(deerVsDeerTC);
-            hunter3Area.MainArea.AddConstraint(deerAvoidGold);
-            hunter3Area.MainArea.AddConstraint(deerAvoidStone);
-            hunter3Area.MainArea.AddConstraint(deerAvoidTree);
-            hunter3Area.MainArea.AddConstraint(avoidWater);
-            hunter3Area.Place();
+            RMScript.GenericHuntingArea huntingArea = new RMScript.GenericHuntingArea(region, huntableType, huntingAmount);
+            huntingArea.MainArea.AddConstraint(avoidText);
+            huntingArea.MainArea.AddConstraint(deerVsDeerTC);
+            huntingArea.MainArea.AddConstraint(deerAvoidGold);
+            huntingArea.MainArea.AddConstraint(deerAvoidStone);
+            huntingArea.MainArea.AddConstraint(deerAvoidTree);
+            huntingArea.MainArea.AddConstraint(avoidWater);
+            huntingArea.Place();
         }
         RandomMap.SetStatusText("", 0.83f);
         ObjectDef predators = new ObjectDef("predator");
@@ -522,7 +522,7 @@ public partial class RMScript : RandomMap
         shoreFish.AddConstraint(fishConstraint);
         shoreFish.AddConstraint(fishLand);
         shoreFish.AddConstraint(landConstraint);
-        if (rand5 == 1)
+        if (lakeCorner == 1)
         {
             shoreFish.PlaceAtLoc(0, 0.75f, 0.25f, 2 * m_MapSizeMultiplier);
         }
@@ -536,7 +536,7 @@ public partial class RMScript : RandomMap
         fish.SetMaxDistance(RandomMap.XFractionToMeters(0.1f));
         fish.AddConstraint(fishConstraint);
         fish.AddConstraint(landConstraint);
-        if (rand5 == 1)
+        if (lakeCorner == 1)
         {
             fish.PlaceAtLoc(0, 0.75f, 0.25f, 2);
         }
