@@ -336,8 +336,8 @@ public partial class RMScript : RandomMap
         Constraint fishLand = new TerrainMaxDistanceConstraint("fish Near Shore", "Land", true, 6.0f);
         Constraint berryConstraint = new TypeDistanceConstraint("berry vs berry", "BerryBush", 40.0f);
         _ = new TypeDistanceConstraint("bird vs bird", birdType, 80.0f);
-        Constraint avoidText = new ClassDistanceConstraint("quest target constraint", questTargets, 5.0f);
-        Constraint avoidTextFar = new ClassDistanceConstraint("quest target constraint far", questTargets, 30.0f);
+        Constraint avoidQuestTargets = new ClassDistanceConstraint("quest target constraint", questTargets, 5.0f);
+        Constraint avoidQuestTargetsFar = new ClassDistanceConstraint("quest target constraint far", questTargets, 30.0f);
         RandomMap.SetStatusText("", 0.3f);
         RandomMap.SetPlacementTeam(0);
         RandomMap.SetPlacementSection(0.58f, 0.67f);
@@ -391,7 +391,7 @@ public partial class RMScript : RandomMap
         bigCliffs.SetSmoothDistance(10);
         bigCliffs.AddConstraint(avoidAll);
         bigCliffs.AddConstraint(avoidWater);
-        bigCliffs.AddConstraint(avoidText);
+        bigCliffs.AddConstraint(avoidQuestTargets);
         bigCliffs.SetLocation(0.5f, 0.5f);
         bigCliffs.Build();
         Constraint cliffAv = new CliffEdgeDistanceConstraint("cliff edge constraint", bigCliffs, 15.0f);
@@ -419,7 +419,7 @@ public partial class RMScript : RandomMap
             hills.SetWarnFailure(false);
             hills.AddConstraint(hillVsHillConstraint);
             hills.AddConstraint(cliffAv);
-            hills.AddConstraint(avoidText);
+            hills.AddConstraint(avoidQuestTargets);
             hills.AddToClass(hill);
             hills.Build();
         }
@@ -445,7 +445,7 @@ public partial class RMScript : RandomMap
             nForest.AddConstraint(forestNearForestTC);
             nForest.AddConstraint(avoidWater);
             nForest.AddConstraint(forestConstraint);
-            nForest.AddConstraint(avoidText);
+            nForest.AddConstraint(avoidQuestTargets);
             if (nForest.Build() == false)
             {
                 m_FailCount++;
@@ -465,7 +465,7 @@ public partial class RMScript : RandomMap
         goldMines.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
         goldMines.AddConstraint(avoidAll);
         goldMines.AddConstraint(goldVsGold);
-        goldMines.AddConstraint(avoidText);
+        goldMines.AddConstraint(avoidQuestTargets);
         goldMines.PlaceAtLoc(0, 0.5f, 0.5f, numGoldMines);
         int numStoneMines = 5 * m_MapSizeMultiplier;
         ObjectDef stoneMines = new ObjectDef("StoneMine");
@@ -474,14 +474,14 @@ public partial class RMScript : RandomMap
         stoneMines.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
         stoneMines.AddConstraint(avoidAll);
         stoneMines.AddConstraint(stoneVsStone);
-        stoneMines.AddConstraint(avoidText);
+        stoneMines.AddConstraint(avoidQuestTargets);
         stoneMines.PlaceAtLoc(0, 0.5f, 0.5f, numStoneMines);
         RandomMap.SetStatusText("", 0.8f);
         int huntingAmount = RandomMap.RandInt(6, 8);
         for (int i = 1; i < (4 * cNumberPlayers); i++)
         {
             RMScript.GenericHuntingArea huntingArea = new RMScript.GenericHuntingArea(region, huntableType, huntingAmount);
-            huntingArea.MainArea.AddConstraint(avoidText);
+            huntingArea.MainArea.AddConstraint(avoidQuestTargets);
             huntingArea.MainArea.AddConstraint(deerVsDeerTC);
             huntingArea.MainArea.AddConstraint(deerAvoidGold);
             huntingArea.MainArea.AddConstraint(deerAvoidStone);
@@ -499,7 +499,7 @@ public partial class RMScript : RandomMap
         predators.AddConstraint(predatorVsPredatorTC);
         predators.AddConstraint(predatorAvoidForestTC);
         predators.AddConstraint(awayFromPlayerFar);
-        predators.AddConstraint(avoidTextFar);
+        predators.AddConstraint(avoidQuestTargetsFar);
         predators.PlaceAtLoc(0, 0.5f, 0.5f, 2 * m_MapSizeMultiplier);
         RandomMap.SetStatusText("", 0.86f);
         ObjectDef dangerous = new ObjectDef("dangerous");
@@ -509,7 +509,7 @@ public partial class RMScript : RandomMap
         dangerous.AddConstraint(avoidAll);
         dangerous.AddConstraint(dangerousVsDangerousTC);
         dangerous.AddConstraint(dangerousAvoidForestTC);
-        dangerous.AddConstraint(avoidText);
+        dangerous.AddConstraint(avoidQuestTargets);
         for (int i = 1; i < (3 * m_MapSizeMultiplier); i++)
         {
             dangerous.PlaceAtLoc(0, 0.5f, 0.5f, 1);
@@ -555,7 +555,7 @@ public partial class RMScript : RandomMap
         berryBush.AddConstraint(berryConstraint);
         berryBush.AddConstraint(avoidForest);
         berryBush.AddConstraint(awayFromPlayerFar);
-        berryBush.AddConstraint(avoidText);
+        berryBush.AddConstraint(avoidQuestTargets);
         berryBush.PlaceAtLoc(0, 0.5f, 0.5f, bushes);
         RandomMap.SetStatusText("", 0.95f);
         ObjectDef stragglers = new ObjectDef("straggler tree");
@@ -565,7 +565,7 @@ public partial class RMScript : RandomMap
         stragglers.SetMaxDistance(RandomMap.XFractionToMeters(0.5f));
         stragglers.AddConstraint(avoidAll);
         stragglers.AddConstraint(avoidWater);
-        stragglers.AddConstraint(avoidText);
+        stragglers.AddConstraint(avoidQuestTargets);
         stragglers.PlaceAtLoc(0, 0.5f, 0.5f, 50);
         RandomMap.SetStatusText("", 0.98f);
         GenerateNuggets(m_MapSize, player, questTargets, classCliff, false);
